@@ -34,6 +34,7 @@ namespace TestApplication.UserControls
         public PersonDetailControl()
         {
             InitializeComponent();
+            cmbAddUserType.ItemsSource = Enum.GetValues(typeof(UserType));
             // DataContext starts as null here, because no person has been assigned yet.
             SetDataContext();
         }
@@ -45,6 +46,8 @@ namespace TestApplication.UserControls
         protected void SetUser(Person _user)
         {
             user = _user;
+            // The box shows the stored password, so focusing it keeps that password in the person.
+            txbUserPassword.Password = user?.Password ?? string.Empty;
             SetDataContext();
         }
 
@@ -97,10 +100,14 @@ namespace TestApplication.UserControls
         private void TxbUserPassword_LostFocus(object sender, RoutedEventArgs e)
         {
             // If the user leaves the box empty or all spaces, the stored password is put back. A
-            // blank entry therefore never replaces it.
+            // blank entry therefore never replaces it; any other entry becomes the person's password.
             if (this.txbUserPassword.Password.Trim() == string.Empty)
             {
                 this.txbUserPassword.Password = (user?.Password ?? string.Empty);
+            }
+            else if (user != null)
+            {
+                user.Password = this.txbUserPassword.Password;
             }
         }
 

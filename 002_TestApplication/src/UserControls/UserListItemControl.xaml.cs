@@ -12,7 +12,8 @@ namespace TestApplication.UserControls
         #region Private members
 
         /// <summary>
-        /// Set through SetUser only. Nothing here refreshes the view when it changes.
+        /// Set through SetUser only. The bindings read it when SetUser first makes this control its
+        /// own DataContext; nothing refreshes the view when it changes later.
         /// </summary>
         private Person user;
 
@@ -54,7 +55,7 @@ namespace TestApplication.UserControls
         protected void SetUser(Person _user)
         {
             user = _user;
-
+            DataContext = this;
         }
         
         #endregion
