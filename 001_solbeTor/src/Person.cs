@@ -31,9 +31,9 @@ namespace solbeTor
         }
 
         /// <summary>
-        /// At most one card per person; an empty string means no card, but null counts as one.
+        /// At most one card per person; null or an empty string means no card.
         /// </summary>
-        public short CardCount => CardNum != string.Empty ? (short) 1 : (short) 0;
+        public short CardCount => !string.IsNullOrEmpty(CardNum) ? (short) 1 : (short) 0;
         
         public string CardNum { get; set; }
 
