@@ -23,7 +23,7 @@ namespace TestApplication.UserControls
 
         /// <summary>
         /// Rebuilds the list from the service and replaces ItemsSource, so any current selection is
-        /// lost.
+        /// lost. A failed load leaves the list empty.
         /// </summary>
         public void GetUsers()
         {
@@ -31,7 +31,7 @@ namespace TestApplication.UserControls
 
             // OrderBy is stable, so people with the same display text keep the Id order set in
             // GetPersons. ToList keeps the items as one fixed list for SetSelectedItem to search.
-            IEnumerable<UserListItemControl> uicols = users.OrderBy(x => x.ToString()).Select(p => new UserListItemControl {User = p}).ToList();
+            IEnumerable<UserListItemControl> uicols = (users ?? new List<Person>()).OrderBy(x => x.ToString()).Select(p => new UserListItemControl {User = p}).ToList();
 
             UsersLV.ItemsSource = uicols;
         }
@@ -102,8 +102,8 @@ namespace TestApplication.UserControls
         {
             if (UsersLV.ItemsSource is IEnumerable<UserListItemControl> items)
             {
-                // First throws if no listed person has this Id.
-                var item = items.Where(i => i.User.Id == id).First();
+                // Null when no listed person has this Id, which leaves the selection cleared.
+                var item = items.Where(i => i.User.Id == id).FirstOrDefault();
 
                 UsersLV.SelectedItem = item;
                 UsersLV.UpdateLayout();
