@@ -16,8 +16,7 @@ namespace TestApplication.UserControls
         #region Public Event
 
         /// <summary>
-        /// Raised on the UI thread: true after the sign-in post returns, false after a caught web
-        /// error.
+        /// Raised on the UI thread: true after the sign-in post returns, false after a caught error.
         /// </summary>
         public event EventHandler<bool> ChangeConnectionStatus;
 
@@ -72,7 +71,7 @@ namespace TestApplication.UserControls
                         ChangeConnectionStatus(this, false);
                     }));
                 }
-                catch (WebException ex)
+                catch (Exception ex)
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
@@ -82,7 +81,7 @@ namespace TestApplication.UserControls
                     }));
                 }
 
-                // Reached after success and after either caught error, so the button comes back
+                // Reached after success and after any caught error, so the button comes back
                 // and the status replaces the progress bar.
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
