@@ -63,6 +63,7 @@ namespace solbeTor
             {
                 // Waits so the cleared cache below picks up the new zone, not the old one.
                 p.WaitForExit();
+                p.Dispose();
                 TimeZoneInfo.ClearCachedData();
             }                 
         }
