@@ -1,6 +1,5 @@
 using ServiceStack;
 using System;
-using System.Net;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -52,7 +51,7 @@ namespace TestApplication.UserControls
                 Globals.Client = new JsonServiceClient(string.Format("https://{0}:{1}", ip, Globals.Port));
                 try
                 {
-                    var response = Globals.Client.Post(new Authenticate { provider = "credentials", UserName = "admin", Password = password, RememberMe = true });
+                    Globals.Client.Post(new Authenticate { provider = "credentials", UserName = "admin", Password = password, RememberMe = true });
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         tbConnectionStatus.Text = "Connected";

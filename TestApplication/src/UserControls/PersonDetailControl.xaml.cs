@@ -1,6 +1,5 @@
 using solbeTor;
 using System;
-using System.Security.RightsManagement;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

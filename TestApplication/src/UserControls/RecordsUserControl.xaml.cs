@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interop;
 using System.Windows.Media;
 using Newtonsoft.Json;
 using System.Net;
@@ -197,8 +196,7 @@ namespace TestApplication.UserControls
             MonthCB.ItemsSource = months;
             MonthCB.SelectedItem = DateTime.Now.Month;
 
-            var persons = GetPersonsToFilter();
-            PersonCB.ItemsSource = persons;
+            PersonCB.ItemsSource = GetPersonsToFilter();
         }
 
         private void DateFilter_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -208,7 +206,6 @@ namespace TestApplication.UserControls
 
         private List<AttendanceRecordWithPersonalData> GetFilteredRecords(int? year, int? month, Person person)
         {
-            List<AttendanceRecordWithPersonalData> getRecords = null;
             DateTime fromDate;
             DateTime toDate;
 
@@ -226,9 +223,7 @@ namespace TestApplication.UserControls
                 toDate = DateTime.Now;
             }
 
-            getRecords = GetRecords(fromDate, toDate, person);
-
-            return getRecords;
+            return GetRecords(fromDate, toDate, person);
         }
 
         public List<Person> GetPersonsToFilter()
@@ -279,12 +274,12 @@ namespace TestApplication.UserControls
 
             // The filter values are read on the UI thread, since combo boxes can only be touched
             // there. The network call then runs outside it.
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 year = (this.YearCB.SelectedItem as int?);
                 month = (this.MonthCB.SelectedItem as int?);
-                person = (Person)(this.PersonCB.SelectedItem as Person);
-            }));
+                person = this.PersonCB.SelectedItem as Person;
+            });
 
             List<AttendanceRecordWithPersonalData> records = null;
             try
@@ -297,7 +292,7 @@ namespace TestApplication.UserControls
                 return;
             }
 
-            this.Dispatcher.Invoke((Action)(() =>
+            this.Dispatcher.Invoke(() =>
             {
                 try
                 {
@@ -320,17 +315,17 @@ namespace TestApplication.UserControls
                     }
 
                 }
-                catch (Exception exc)
+                catch (Exception)
                 {
                 }
-            }));
+            });
         }
 
         public void Dispose()
         {
             // Stops future callbacks before disposing. The field is then cleared, so a later
             // InitPanel makes a new timer.
-            this.autoRefreshTimer?.Change(-1, -1);
+            this.autoRefreshTimer?.Change(Timeout.Infinite, Timeout.Infinite);
             this.autoRefreshTimer?.Dispose();
             this.autoRefreshTimer = null;
         }

@@ -1,5 +1,4 @@
 using solbeTor;
-using System.Security.RightsManagement;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
