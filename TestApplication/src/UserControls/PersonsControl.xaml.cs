@@ -45,7 +45,7 @@ namespace TestApplication.UserControls
 
             // Returns null unless the service reports code 100, the only code this screen treats
             // as success.
-            return loadPersonResponse?.Status?.Code == 100 ? loadPersonResponse.Persons : null;
+            return loadPersonResponse?.Status?.Code == (int)SaveDataStatus.OK ? loadPersonResponse.Persons : null;
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace TestApplication.UserControls
             {
                 var httpResponse = Globals.Client?.Post<HttpWebResponse>("/Person", new SavePerson {Person = newUserDialog.NewPerson});
                 var savePersonResponse = Deserialize<SavePersonResponse>(httpResponse.GetResponseStream());
-                if (savePersonResponse.Status.Code == 100)
+                if (savePersonResponse.Status.Code == (int)SaveDataStatus.OK)
                 {
                     MessageBox.Show("Person saved", string.Empty, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
@@ -128,7 +128,7 @@ namespace TestApplication.UserControls
             httpResponse = Globals.Client?.Post<HttpWebResponse>("/Person", new SavePerson {Person = person});
             var savePersonResponse = Deserialize<SavePersonResponse>(httpResponse.GetResponseStream());
 
-            if (deletePersonResponse.Status.Code == 100 && savePersonResponse.Status.Code == 100)
+            if (deletePersonResponse.Status.Code == (int)SaveDataStatus.OK && savePersonResponse.Status.Code == (int)SaveDataStatus.OK)
                 MessageBox.Show("Person saved", string.Empty, MessageBoxButton.OK, MessageBoxImage.Asterisk);
             else
                 ShowError(new List<Status> {deletePersonResponse.Status, savePersonResponse.Status});
@@ -148,7 +148,7 @@ namespace TestApplication.UserControls
         {
             // Statuses with code 100 are dropped, one line per failure. For example, codes 100 and
             // 7 give only "7 - description".
-            var errorText = string.Join("\r\n", statuses.Where(status => status.Code != 100).Select(status => $"{status.Code} - {status.Description}"));
+            var errorText = string.Join("\r\n", statuses.Where(status => status.Code != (int)SaveDataStatus.OK).Select(status => $"{status.Code} - {status.Description}"));
             MessageBox.Show(errorText, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
@@ -166,7 +166,7 @@ namespace TestApplication.UserControls
                     var httpResponse = Globals.Client?.Delete<HttpWebResponse>($"/Person/{uicol?.User?.Id}");
                     var deletePersonResponse = Deserialize<DeletePersonResponse>(httpResponse.GetResponseStream());
 
-                    if (deletePersonResponse.Status.Code == 100)
+                    if (deletePersonResponse.Status.Code == (int)SaveDataStatus.OK)
                     {
                         // Clears the detail pane first, since the deleted person is no longer in
                         // the reloaded list.

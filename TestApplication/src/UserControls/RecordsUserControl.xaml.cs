@@ -118,7 +118,7 @@ namespace TestApplication.UserControls
 
             // Records are returned only when the status code is 100. Anything else, including no
             // response, gives null.
-            return (loadResponse?.Status?.Code == 100) ? loadResponse.Records : null;
+            return (loadResponse?.Status?.Code == (int)SaveDataStatus.OK) ? loadResponse.Records : null;
         }
 
         [Obsolete]
@@ -130,7 +130,7 @@ namespace TestApplication.UserControls
             {
                 var response = Globals.Client.Post<HttpWebResponse>("/LoadPersons", new LoadPersons() { Ids = personsIds });
                 var loadResponse = Deserialize<LoadPersonsResponse>(response.GetResponseStream());
-                persons = (loadResponse.Status.Code == 100) ? loadResponse.Persons : null;
+                persons = (loadResponse.Status.Code == (int)SaveDataStatus.OK) ? loadResponse.Persons : null;
             }
             return persons;
         }
@@ -141,7 +141,7 @@ namespace TestApplication.UserControls
         {
             var response = Globals.Client.Get<HttpWebResponse>("/LoadAllWorkCodes");
             var loadResponse = Deserialize<LoadAllWorkCodesResponse>(response.GetResponseStream());
-            return (loadResponse?.Status?.Code == 100) ? loadResponse.WorkCodes : null;
+            return (loadResponse?.Status?.Code == (int)SaveDataStatus.OK) ? loadResponse.WorkCodes : null;
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace TestApplication.UserControls
 
             loadResponse?.Persons?.Sort((x, y) => x.Id.CompareTo(y.Id));
 
-            return (loadResponse?.Status?.Code == 100) ? loadResponse.Persons : null;
+            return (loadResponse?.Status?.Code == (int)SaveDataStatus.OK) ? loadResponse.Persons : null;
         }
 
         private void ApplyPersonFilter(List<AttendanceRecordWithPersonalData> records)
