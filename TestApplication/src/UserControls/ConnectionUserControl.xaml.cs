@@ -61,15 +61,6 @@ namespace TestApplication.UserControls
                         SaveLastConnectedAddress(ip);
                     }));
                 }
-                catch (WebServiceException ex)
-                {
-                    Application.Current.Dispatcher.Invoke(new Action(() =>
-                    {
-                        tbConnectionStatus.Foreground = Brushes.Red;
-                        tbConnectionStatus.Text = ex.Message;
-                        ChangeConnectionStatus(this, false);
-                    }));
-                }
                 catch (Exception ex)
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
